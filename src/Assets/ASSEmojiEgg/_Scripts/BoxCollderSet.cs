@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BoxCollderSet : MonoBehaviour
+{
+    public int BoxId;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Test_Pos : MonoBehaviour 
+{
+	void Start ()
+    {
+	
+	}
+}
