@@ -21,7 +21,7 @@ public class UI_EggHatchingAnimationManagement : MonoBehaviour
 
     private void On_GameFightClick(EventFightInfo arg0)
     {
-        if (arg0.CMD == EventFightCMD.CreateEgg)
+        if (arg0.CMD == EnumFightCMD.CreateEgg)
         {
             m_CurBox = GetBox();
             m_CurBox.ClearLastLevelData();

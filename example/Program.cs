@@ -1,0 +1,96 @@
+// The host: loads StartScene, then turns typed commands into taps, drags, keys and time.
+//   tap NAME | drag NAME DX | key KEYCODE | wait SECONDS | look NAME      (NAME may be a path "A/B")
+using System;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Host
+{
+    public static void Main(string[] args)
+    {
+        int seed = Array.IndexOf(args, "--seed");
+        if (seed >= 0) UnityEngine.Random.InitState(int.Parse(args[seed + 1]));
+        EngineHost.PlayerPrefsPath = "playerprefs.json";
+        Scenes.Register();
+        EngineHost.LoadScene("StartScene");
+        string line;
+        while (!EngineHost.Quit && (line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine("> " + line);
+            Execute(line);
+        }
+    }
+
+    public static void Execute(string line)
+    {
+        string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length < 2) return;
+        GameObject target = GameObject.Find(words[1]);
+        switch (words[0])
+        {
+            case "wait":
+                EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+                return;
+            case "key":
+                EngineHost.PressKey(Enum.Parse<KeyCode>(words[1]));
+                break;
+            case "look":
+                Console.Write(target == null ? "no active object " + words[1] + "\n" : Look(target.transform, ""));
+                return;
+            case "tap":
+            case "drag":
+                if (target == null)
+                {
+                    Console.WriteLine("no active object " + words[1]);
+                    return;
+                }
+                Pointer(target, words[0] == "drag" ? float.Parse(words[2], CultureInfo.InvariantCulture) : (float?)null);
+                break;
+        }
+        EngineHost.Run(0f);
+    }
+
+    static void Pointer(GameObject target, float? dragBy)
+    {
+        PointerEventData data = new PointerEventData(null);
+        data.pointerPressRaycast.gameObject = target;
+        data.pointerCurrentRaycast.gameObject = target;
+        Vector3 mouse = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+        EngineHost.SetMousePosition(mouse);
+        if (dragBy == null)
+        {
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerClickHandler);
+            return;
+        }
+        ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.beginDragHandler);
+        EngineHost.SetMousePosition(mouse + new Vector3(dragBy.Value, 0, 0));
+        ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.dragHandler);
+        ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.endDragHandler);
+    }
+
+    /// <summary>The active subtree as the screen shows it.</summary>
+    public static string Look(Transform t, string indent)
+    {
+        StringBuilder sb = new StringBuilder(indent + t.name);
+        if (t.localEulerAngles.z != 0) sb.AppendFormat(CultureInfo.InvariantCulture, " z={0:F1}", t.localEulerAngles.z);
+        Text text = t.GetComponent<Text>();
+        if (text != null) sb.Append(" text=\"" + text.text + "\"");
+        Image image = t.GetComponent<Image>();
+        if (image != null) sb.Append(" sprite=" + image.sprite + (image.color.r < 1 ? " grey" : ""));
+        Animator animator = t.GetComponent<Animator>();
+        if (animator != null && animator.CurrentState != null) sb.Append(" state=" + animator.CurrentState);
+        AudioSource audio = t.GetComponent<AudioSource>();
+        if (audio != null) sb.AppendFormat(CultureInfo.InvariantCulture, " clip={0} volume={1}", audio.clip, audio.volume);
+        sb.Append('\n');
+        for (int i = 0; i < t.childCount; i++)
+        {
+            if (t.GetChild(i).gameObject.activeSelf) sb.Append(Look(t.GetChild(i), indent + "  "));
+        }
+        return sb.ToString();
+    }
+}
