@@ -16,6 +16,7 @@ public static class Host
         EngineHost.PlayerPrefsPath = "playerprefs.json";
         Scenes.Register();
         EngineHost.LoadScene("StartScene");
+        EngineHost.Run(0f);
         string line;
         while (!EngineHost.Quit && (line = Console.ReadLine()) != null)
         {
