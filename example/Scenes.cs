@@ -209,40 +209,21 @@ public static class Scenes
         pointer.size = new Vector3(220, 4, 4);
         Transform ring = Obj("EggRing", dial).transform;
         ring.localEulerAngles = new Vector3(180, 0, 0);
-        int eggLayer = LayerMask.NameToLayer("TargetEgg");
         control.Egglst = Many(21, i =>
         {
             GameEggRole role = Img("Egg" + i, ring, "EggSlot", false).gameObject.AddComponent<GameEggRole>();
             role.EggId = i;
-            role.gameObject.layer = eggLayer;
             role.gameObject.AddComponent<Animator>();
-            BoxCollider egg = role.gameObject.AddComponent<BoxCollider>();
-            egg.center = new Vector3(-200, 0, 0);
-            egg.size = new Vector3(28, 28, 28);
+            Box(role.gameObject, "Untagged", -1, -200, new Vector3(28, 28, 28));
             return role;
         });
         ring.gameObject.AddComponent<SetRaotionZ>().Egglst = System.Array.ConvertAll(control.Egglst, e => e.transform);
-        control.PrefactBoxLst = Many(21, i =>
-        {
-            GameObject perfect = Obj("PrefactBox", control.Egglst[i].transform);
-            perfect.tag = "PrefactBox";
-            perfect.layer = eggLayer;
-            perfect.AddComponent<BoxCollderSet>().BoxId = i;
-            BoxCollider box = perfect.AddComponent<BoxCollider>();
-            box.center = new Vector3(-150, 0, 0);
-            box.size = new Vector3(20, 6, 20);
-            return box;
-        });
+        control.PrefactBoxLst = Many(21, i => Box(Obj("PrefactBox", control.Egglst[i].transform), "PrefactBox", i, -150, new Vector3(20, 6, 20)));
         for (int i = 0; i < 21; i++)
         {
             GameObject lose = Obj("LoseBox" + i, ring);
-            lose.tag = "LoseBox";
-            lose.layer = eggLayer;
             lose.transform.localEulerAngles = new Vector3(0, 0, 360f / 44f * (i < 10 ? i + 1 : i + 2));
-            lose.AddComponent<BoxCollderSet>().BoxId = i;
-            BoxCollider box = lose.AddComponent<BoxCollider>();
-            box.center = new Vector3(-300, 0, 0);
-            box.size = new Vector3(45, 45, 45);
+            Box(lose, "LoseBox", i, -300, new Vector3(45, 45, 45));
         }
         control.PrefactBg = Obj("PrefactBg", ring, false);
         control.PrefactBg.AddComponent<Animator>();
@@ -362,6 +343,18 @@ public static class Scenes
                 directors.AnimList.Add(new AnimPlayableInfo { ID = int.Parse(id), Cur_PlayableDirector = director });
             }
         }
+    }
+
+    /// <summary>A collider of the dial on layer TargetEgg, at x along the slot's ray.</summary>
+    static BoxCollider Box(GameObject go, string tag, int boxId, float x, Vector3 size)
+    {
+        go.tag = tag;
+        go.layer = LayerMask.NameToLayer("TargetEgg");
+        if (boxId >= 0) go.AddComponent<BoxCollderSet>().BoxId = boxId;
+        BoxCollider box = go.AddComponent<BoxCollider>();
+        box.center = new Vector3(x, 0, 0);
+        box.size = size;
+        return box;
     }
 
     /// <summary>A timeline of the given length with AnimEnd_PlayableAsset clips given as (start, EventID) pairs.</summary>

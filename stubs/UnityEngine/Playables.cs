@@ -10,8 +10,7 @@ namespace UnityEngine.Playables
 
     public struct PlayableGraph
     {
-        internal IExposedPropertyTable m_Resolver;
-        public IExposedPropertyTable GetResolver() { return m_Resolver; }
+        public IExposedPropertyTable GetResolver() { return null; }
     }
 
     public struct Playable
