@@ -26,7 +26,7 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
     }
 
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41 }
+    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40 }
 
     public enum KeyCode
     {
