@@ -29,27 +29,26 @@ public static class Host
     {
         string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length < 2) return;
-        GameObject target = GameObject.Find(words[1]);
-        switch (words[0])
+        if (words[0] == "wait")
         {
-            case "wait":
-                EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+            EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
+            return;
+        }
+        if (words[0] == "key") EngineHost.PressKey(Enum.Parse<KeyCode>(words[1]));
+        if (words[0] == "look" || words[0] == "tap" || words[0] == "drag")
+        {
+            GameObject target = GameObject.Find(words[1]);
+            if (target == null)
+            {
+                Console.WriteLine("no active object " + words[1]);
                 return;
-            case "key":
-                EngineHost.PressKey(Enum.Parse<KeyCode>(words[1]));
-                break;
-            case "look":
-                Console.Write(target == null ? "no active object " + words[1] + "\n" : Look(target.transform, ""));
+            }
+            if (words[0] == "look")
+            {
+                Console.Write(Look(target.transform, ""));
                 return;
-            case "tap":
-            case "drag":
-                if (target == null)
-                {
-                    Console.WriteLine("no active object " + words[1]);
-                    return;
-                }
-                Pointer(target, words[0] == "drag" ? float.Parse(words[2], CultureInfo.InvariantCulture) : (float?)null);
-                break;
+            }
+            Pointer(target, words[0] == "drag" ? float.Parse(words[2], CultureInfo.InvariantCulture) : (float?)null);
         }
         EngineHost.Run(0f);
     }

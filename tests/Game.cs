@@ -1,5 +1,6 @@
 // Test helpers: start the example's scenes on the stand-in engine with fresh (or kept) saves and
 // the game's static state as a new process has it, then drive them with the example's commands.
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -17,7 +18,7 @@ public static class Game
         if (!keepSaves) EngineHost.PlayerPrefsPath = null;
         EngineHost.SetSystemLanguage(language);
         EngineHost.SetScreenSize(1080, 1920);
-        Random.InitState(seed);
+        UnityEngine.Random.InitState(seed);
         SystemCommonEvent.Instance = new SystemCommonEvent();
         MapManager.Instance = new MapManager();
         PlayerAccountDB.SetCurrentAutoID(1);
@@ -61,11 +62,17 @@ public static class Game
         return (GameController.Instence.ZhiZhenObj.localEulerAngles.z + 180f) % 360f;
     }
 
+    /// <summary>Steps 60 fps frames (10 s at most) until the pointer's angle satisfies done.</summary>
+    public static void StepUntil(Func<float, bool> done)
+    {
+        for (int i = 0; i < 600 && !done(PointerAngle()); i++) EngineHost.Step(1f / 60f);
+    }
+
     /// <summary>Steps frames until the pointer points within a degree of the slot, then taps GO.</summary>
     public static void HitSlot(int slot)
     {
         float angle = GameController.Instence.Egglst[slot].transform.localEulerAngles.z;
-        for (int i = 0; i < 600 && Mathf.Abs(PointerAngle() - angle) > 1f; i++) EngineHost.Step(1f / 60f);
+        StepUntil(a => Mathf.Abs(a - angle) <= 1f);
         Do("tap GoBtn");
     }
 

@@ -14,11 +14,6 @@ public class PlayTests
         return Game.StartRun();
     }
 
-    static void StepUntil(Func<float, bool> done)
-    {
-        for (int i = 0; i < 600 && !done(Game.PointerAngle()); i++) EngineHost.Step(1f / 60f);
-    }
-
     static void HitEggs(GameController game)
     {
         int[] slots = game.EggPositionLst.ToArray();
@@ -84,7 +79,7 @@ public class PlayTests
     {
         GameController game = Run();
         float slot = game.Egglst[game.EggPositionLst[0]].transform.localEulerAngles.z;
-        StepUntil(a => slot - a < 3f);
+        Game.StepUntil(a => slot - a < 3f);
         Game.Do("tap GoBtn");
         Assert.False(game.IsGameOver);
         Assert.Equal(1, PlayerAccountDB.CurrentTotalScore);
@@ -99,16 +94,16 @@ public class PlayTests
         Game.HitEgg();
         Game.Do("wait 0.5", "tap GoBtn");
         Assert.False(game.IsRight);
-        StepUntil(a => a < 75f);
+        Game.StepUntil(a => a < 75f);
         Assert.True(game.turnSpeed > 60f);
         HitEggs(game);
         Assert.True(game.IsRight);
         float fast = game.turnSpeed;
         EngineHost.Step(1f / 60f);
         Assert.True(game.turnSpeed < fast);
-        StepUntil(a => a > 90f);
+        Game.StepUntil(a => a > 90f);
         Assert.Equal(60f, game.turnSpeed);
-        StepUntil(a => a > 110f);
+        Game.StepUntil(a => a > 110f);
         Assert.True(game.turnSpeed > 60f);
         HitEggs(game);
         Assert.False(game.IsRight);
