@@ -77,6 +77,8 @@ public static class Host
     public static string Look(Transform t, string indent)
     {
         StringBuilder sb = new StringBuilder(indent + t.name);
+        if (t.localPosition.x != 0) sb.AppendFormat(CultureInfo.InvariantCulture, " x={0:F1}", t.localPosition.x);
+        if (t.localPosition.y != 0) sb.AppendFormat(CultureInfo.InvariantCulture, " y={0:F1}", t.localPosition.y);
         if (t.localEulerAngles.z != 0) sb.AppendFormat(CultureInfo.InvariantCulture, " z={0:F1}", t.localEulerAngles.z);
         Text text = t.GetComponent<Text>();
         if (text != null) sb.Append(" text=\"" + text.text + "\"");

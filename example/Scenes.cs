@@ -214,7 +214,7 @@ public static class Scenes
             GameEggRole role = Img("Egg" + i, ring, "EggSlot", false).gameObject.AddComponent<GameEggRole>();
             role.EggId = i;
             role.gameObject.AddComponent<Animator>();
-            Box(role.gameObject, "Untagged", -1, -200, new Vector3(28, 28, 28));
+            Box(role.gameObject, "Untagged", -1, -200, new Vector3(28, 40, 28));
             return role;
         });
         ring.gameObject.AddComponent<SetRaotionZ>().Egglst = System.Array.ConvertAll(control.Egglst, e => e.transform);
@@ -292,9 +292,11 @@ public static class Scenes
         lottery.m_CurrentNewEgg = Img("CurrentNewEgg", lotteryTr, "Empty");
         lottery.m_Egg1 = new Sprite("Egg1_Icon");
         lottery.m_Image_State = Img("AdNeeded", lotteryTr, "WatchAd", false).transform;
+        lottery.m_Image_State.gameObject.AddComponent<Button>();
+        lottery.m_Image_State.gameObject.AddComponent<ButtonClick_UICommon>().m_SendEvent = ButtonClick_UICommon.EnumButtonClick.AD;
         for (int i = 1; i <= 10; i++)
         {
-            UI_WinEggState win = Img("WinEgg" + i, lotteryTr, "Egg" + i + "_Icon").gameObject.AddComponent<UI_WinEggState>();
+            UI_WinEggState win = Img("WinEgg" + i, lotteryTr, "Egg" + (i - 1) + "_Icon").gameObject.AddComponent<UI_WinEggState>();
             win.m_EggID = i;
             win.m_ColorDefault = Color.gray;
             win.m_ColorLight = Color.white;

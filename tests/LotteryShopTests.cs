@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.Advertisements;
 using UnityEngine.Playables;
 using UnityEngine.UI;
 using Xunit;
@@ -77,8 +78,8 @@ public class LotteryShopTests
         Game.Do("wait 6.3");
         List<int> won = PlayerWinningEggDAO.Instance.GetWinningEgg();
         int id = Assert.Single(won);
-        Assert.InRange(id, 1, 9);
-        Assert.Equal("Egg" + id + "_Icon", Game.Find<Image>("CurrentNewEgg").sprite.name);
+        Assert.InRange(id, 2, 10);
+        Assert.Equal("Egg" + (id - 1) + "_Icon", Game.Find<Image>("CurrentNewEgg").sprite.name);
         Assert.Equal(Color.gray, Game.Find<Image>("WinEgg" + id).color);
         Assert.False(UI_StartPage.Instence.CanClickReturn);
         Game.Do("wait 0.4");
@@ -90,14 +91,27 @@ public class LotteryShopTests
         Assert.True(Game.Shown("ZheZhao5"));
         Game.Do("wait 1.1");
         Assert.False(Game.Shown("ZheZhao5"));
-        PlayerTimeCtrl.Instace.SaveLookADTime();
-        PlayerAccountDB.Start_1HourCountdown();
-        Game.Do("wait 0");
-        string first = Game.Text("Countdown");
-        Assert.Matches(@"^00:59:\d\d$", first);
-        Game.Do("wait 1.5");
-        Assert.Equal(int.Parse(first.Substring(6)) - 1, int.Parse(Game.Text("Countdown").Substring(6)));
         Assert.Empty(EngineHost.Exceptions);
+    }
+
+    [Fact]
+    public void AdNeededButtonGivesOneChanceAnHour()
+    {
+        Game.Start();
+        PlayerFightInfoDAO.Instance.Save_FirstEnterGame();
+        Game.Do("tap AbstractEggBtn", "tap On_LotteryClick", "wait 9", "tap On_LotteryClick");
+        Assert.True(Game.Logged("没有抽奖的次数了"));
+        Game.Do("tap AdNeeded", "wait 0");
+        Assert.Single(Advertisement.Calls, "show rewardedVideo");
+        Assert.Equal(1, PlayerAccountDB.LotteryCount);
+        string first = Game.Text("Countdown");
+        Assert.Matches(@"^00:59:5\d$", first);
+        Game.Do("wait 1.5");
+        Assert.Equal("(1)", Game.Text("LotteryCount"));
+        Assert.Equal(int.Parse(first.Substring(6)) - 1, int.Parse(Game.Text("Countdown").Substring(6)));
+        Game.Do("tap On_LotteryClick", "wait 9", "tap AdNeeded", "wait 0");
+        Assert.Single(Advertisement.Calls, "show rewardedVideo");
+        Assert.Equal(0, PlayerAccountDB.LotteryCount);
     }
 
     [Fact]
@@ -106,14 +120,36 @@ public class LotteryShopTests
         Game.Start();
         Game.Do("tap AbstractEggBtn", "tap On_LotteryClick", "wait 6.4");
         Assert.Equal("Egg0_Icon", Game.Find<Image>("CurrentNewEgg").sprite.name);
-        Assert.Empty(PlayerWinningEggDAO.Instance.GetWinningEgg());
+        Assert.Equal(new[] { 1 }, PlayerWinningEggDAO.Instance.GetWinningEgg());
         Game.Do("tap On_LotteryClick");
         Assert.True(Game.Logged("没有抽奖的次数了"));
         Assert.True(Game.Shown("AdNeeded"));
         Assert.Equal(0, PlayerAccountDB.LotteryCount);
         Assert.Equal("(0)", Game.Text("LotteryCount"));
         Assert.True(Game.Find<PlayableDirector>("LotteryTimeline").time > 6.4);
-        Assert.Empty(PlayerWinningEggDAO.Instance.GetWinningEgg());
+        Game.Do("wait 3");
+        Assert.Equal(Color.white, Game.Find<Image>("WinEgg1").color);
+        Drag(1, -50);
+        Drag(1, 50);
+        Assert.True(Game.Shown("AlreadyHave"));
+        Drag(1, -50);
+        Game.Do("tap ClickCoinBug");
+        Assert.Equal(new[] { 1, 2 }, PlayerWinningEggDAO.Instance.GetWinningEgg());
+        Assert.Equal("YingDao_1", Game.Find<Animator>("Tutorial").CurrentState);
+    }
+
+    [Fact]
+    public void AnEggDrawnInTheLotteryComesUpOnTheDial()
+    {
+        Game.Start();
+        Game.Do("tap AbstractEggBtn", "tap On_LotteryClick", "wait 9", "key Alpha2");
+        PlayerFightInfoDAO.Instance.Save_FirstEnterGame();
+        Game.Do("tap On_LotteryClick", "wait 9");
+        List<int> won = PlayerWinningEggDAO.Instance.GetWinningEgg();
+        Assert.Equal(2, won.Count);
+        HashSet<int> dial = new HashSet<int>();
+        for (int i = 0; i < 50; i++) dial.Add(PlayerAccountDB.GetShowEggList(null)[0].ID);
+        Assert.Equal(new HashSet<int> { 0, won[1] - 1 }, dial);
     }
 
     [Fact]
@@ -163,8 +199,8 @@ public class LotteryShopTests
         Assert.Equal("12-2", Game.Text("PlayableDirectorBO/Log"));
         Assert.True(Game.Find<PlayableDirector>("Shop12").time > 0);
         Assert.Equal(0, Game.Find<PlayableDirector>("Shop21").time);
-        Assert.Equal("150", Game.Text("CoinUnlockText"));
-        Assert.True(Game.Shown("NotCanBug"));
+        Assert.Equal("100", Game.Text("CoinUnlockText"));
+        Assert.False(Game.Shown("NotCanBug"));
         Drag(1, 50);
         Assert.Equal("21-1", Game.Text("PlayableDirectorBO/Log"));
         Game.Do("tap ClickCoinBug");
@@ -190,7 +226,7 @@ public class LotteryShopTests
     {
         Game.Start();
         Game.Do("tap AbstractEggBtn");
-        Drag(1, -50);
+        Drag(3, -50);
         Game.Do("tap ClickCoinBug");
         Assert.Equal(100, PlayerAccountDB.CurrentCoin);
         Assert.Empty(PlayerWinningEggDAO.Instance.GetWinningEgg());

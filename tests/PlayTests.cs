@@ -75,6 +75,35 @@ public class PlayTests
     }
 
     [Fact]
+    public void AnEggAtSlot20IsHitAtThePointersTurnAndLostWhenThePointerTurnsBack()
+    {
+        int saved = AppConfig.XiaoHuangJiCaiDanGaiLv;
+        AppConfig.XiaoHuangJiCaiDanGaiLv = -1;
+        try
+        {
+            foreach (bool tap in new[] { true, false })
+            {
+                Game.Start(seed: 6);
+                PlayerWinningEggDAO.Instance.Save_WinningEgg(1);
+                PlayerWinningEggDAO.Instance.Save_WinningEgg(6);
+                GameController game = Game.StartRun();
+                Assert.Equal(new[] { 15, 17, 20 }, game.EggPositionLst);
+                Game.HitSlot(15);
+                Game.HitSlot(17);
+                Game.StepUntil(a => !game.IsRight);
+                if (tap) Game.Do("tap GoBtn");
+                Game.Do("wait 1");
+                Assert.Equal(tap ? 2 : 1, PlayerAccountDB.CurrentAutoID);
+                Assert.Equal(!tap, game.IsGameOver);
+            }
+        }
+        finally
+        {
+            AppConfig.XiaoHuangJiCaiDanGaiLv = saved;
+        }
+    }
+
+    [Fact]
     public void AHitBesideThePerfectBoxScoresOnce()
     {
         GameController game = Run();

@@ -37,7 +37,9 @@ namespace UnityEngine
     public static class Application
     {
         public static int targetFrameRate = -1;
-        public static SystemLanguage systemLanguage { get; internal set; } = SystemLanguage.English;
+        // As on a phone: the machine's UI language, Chinese where it is zh, else English.
+        public static SystemLanguage systemLanguage { get; internal set; } =
+            System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English;
 
         public static void OpenURL(string url) { EngineHost.Print("OpenURL " + url); }
 

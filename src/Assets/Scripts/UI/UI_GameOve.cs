@@ -79,6 +79,12 @@ public class UI_GameOve : MonoBehaviour
                 GameController.Instence.CreatAward(new Vector3(0,-200,0));
                 LookAdAddCoinObj.SetActive(false);
             }
+            else if (adEnem == AdEnem.IsAddLotteryCount)
+            {
+                PlayerAccountDB.AddLotteryCount(1);
+                PlayerTimeCtrl.Instace.SaveLookADTime();
+                PlayerAccountDB.Start_1HourCountdown();
+            }
         }
         else//播放被跳过、失败等
         {

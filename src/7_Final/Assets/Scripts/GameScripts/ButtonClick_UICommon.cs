@@ -29,6 +29,13 @@ public class ButtonClick_UICommon : MonoBehaviour
             case EnumButtonClick.StartGame:
                 SceneManager.LoadScene("MainScene");
                 break;
+            case EnumButtonClick.AD:
+                if (PlayerTimeCtrl.Instace.IsCanOpenAD_OneHour() == 1 && FyberUIManger.Instance != null)
+                {
+                    FyberUIManger.Instance.RandomPlayAd();
+                    UI_GameOve.Instence.adEnem = AdEnem.IsAddLotteryCount;
+                }
+                break;
         }
     }
 }

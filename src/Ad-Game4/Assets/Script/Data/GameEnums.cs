@@ -15,7 +15,8 @@ public enum AdEnem
     None,
     IsContinue,
     IsHaveAdAddCoin,
-    IsAddCoin
+    IsAddCoin,
+    IsAddLotteryCount
 }
 
 public enum GameLanguage

@@ -391,14 +391,14 @@ public class UI_EggLotteryManage : MonoBehaviour
             if (item != null)
             {
                 spr = item.EggIcon;
-                PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID);
+                PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID + 1);
             }
         }
         else
         {  var item = GetItem();
            if (item != null)
            {
-               var pst = PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID);
+               var pst = PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID + 1);
                spr = item.EggIcon;
            }
         }
