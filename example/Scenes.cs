@@ -45,6 +45,13 @@ public static class Scenes
         return button;
     }
 
+    /// <summary>A Button whose click ButtonClick_UICommon turns into the given event.</summary>
+    static void CommonBtn(GameObject go, ButtonClick_UICommon.EnumButtonClick send)
+    {
+        go.AddComponent<Button>();
+        go.AddComponent<ButtonClick_UICommon>().m_SendEvent = send;
+    }
+
     static Animator Anim(string name, Transform parent, bool active = true)
     {
         return Obj(name, parent, active).AddComponent<Animator>();
@@ -72,9 +79,7 @@ public static class Scenes
     static void BuildStartScene()
     {
         new GameObject("LoadMainScene").AddComponent<LoadMainScene>().id = "MainScene";
-        GameObject start = Obj("StartGame", null);
-        start.AddComponent<Button>();
-        start.AddComponent<ButtonClick_UICommon>().m_SendEvent = ButtonClick_UICommon.EnumButtonClick.StartGame;
+        CommonBtn(Obj("StartGame", null), ButtonClick_UICommon.EnumButtonClick.StartGame);
     }
 
     static GameObject BuildEggPrefab()
@@ -292,8 +297,7 @@ public static class Scenes
         lottery.m_CurrentNewEgg = Img("CurrentNewEgg", lotteryTr, "Empty");
         lottery.m_Egg1 = new Sprite("Egg1_Icon");
         lottery.m_Image_State = Img("AdNeeded", lotteryTr, "WatchAd", false).transform;
-        lottery.m_Image_State.gameObject.AddComponent<Button>();
-        lottery.m_Image_State.gameObject.AddComponent<ButtonClick_UICommon>().m_SendEvent = ButtonClick_UICommon.EnumButtonClick.AD;
+        CommonBtn(lottery.m_Image_State.gameObject, ButtonClick_UICommon.EnumButtonClick.AD);
         for (int i = 1; i <= 10; i++)
         {
             UI_WinEggState win = Img("WinEgg" + i, lotteryTr, "Egg" + (i - 1) + "_Icon").gameObject.AddComponent<UI_WinEggState>();
