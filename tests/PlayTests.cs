@@ -83,7 +83,7 @@ public class PlayTests
         {
             foreach (bool tap in new[] { true, false })
             {
-                Game.Start(seed: 6);
+                Game.Start(seed: 37);
                 PlayerWinningEggDAO.Instance.Save_WinningEgg(1);
                 PlayerWinningEggDAO.Instance.Save_WinningEgg(6);
                 GameController game = Game.StartRun();
@@ -91,10 +91,16 @@ public class PlayTests
                 Game.HitSlot(15);
                 Game.HitSlot(17);
                 Game.StepUntil(a => !game.IsRight);
-                if (tap) Game.Do("tap GoBtn");
+                if (tap)
+                {
+                    // The next level is laid out at slot 20 again: its collider was disabled and enabled within the tap.
+                    Game.Do("tap GoBtn");
+                    Assert.Equal(new[] { 15, 17, 20 }, game.EggPositionLst);
+                }
                 Game.Do("wait 1");
                 Assert.Equal(tap ? 2 : 1, PlayerAccountDB.CurrentAutoID);
                 Assert.Equal(!tap, game.IsGameOver);
+                Assert.Empty(EngineHost.Exceptions);
             }
         }
         finally

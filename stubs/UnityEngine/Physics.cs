@@ -6,8 +6,11 @@ namespace UnityEngine
 {
     public class Collider : Component
     {
-        public bool enabled = true;
+        bool m_Enabled = true;
         public bool isTrigger;
+
+        /// <summary>Disabling forgets the collider's trigger pairs, with no exit.</summary>
+        public bool enabled { get { return m_Enabled; } set { m_Enabled = value; if (!value) Physics.Forget(this); } }
     }
 
     public class BoxCollider : Collider
@@ -76,6 +79,11 @@ namespace UnityEngine
                 if (!s_Pairs.Contains((a, b))) Message(a, b, "OnTriggerEnter");
             }
             s_Pairs = pairs;
+        }
+
+        internal static void Forget(Collider c)
+        {
+            s_Pairs.RemoveWhere(p => p.Item1 == c || p.Item2 == c);
         }
 
         static void Message(Collider a, Collider b, string message)
