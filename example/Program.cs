@@ -34,6 +34,11 @@ public static class Host
             EngineHost.Run(float.Parse(words[1], CultureInfo.InvariantCulture));
             return;
         }
+        if (words[0] == "drag" && words.Length < 3)
+        {
+            Console.WriteLine("drag needs a distance: drag NAME DX");
+            return;
+        }
         if (words[0] == "key") EngineHost.PressKey(Enum.Parse<KeyCode>(words[1]));
         if (words[0] == "look" || words[0] == "tap" || words[0] == "drag")
         {

@@ -212,7 +212,7 @@ public class PlayTests
     }
 
     [Fact]
-    public void FifthDeathForcesAnAdThatPaysFiveCoinsAndContinueNeedsNoAd()
+    public void FifthDeathForcesAnAdThatPaysFiveCoinsThenContinueNeedsNoAdAndAWinShowsItsPanel()
     {
         GameController game = Run();
         PlayerFightInfoDAO.Instance.SaveDieCount(4);
@@ -233,6 +233,12 @@ public class PlayTests
         Assert.DoesNotContain("show rewardedVideo", Advertisement.Calls);
         Assert.False(game.IsGameOver);
         Assert.False(Game.Shown("GameOverPanel"));
+        Game.Do("wait 0.5", "tap GoBtn");
+        PlayerAccountDB.SetCurrentAutoID(35);
+        Game.HitEgg();
+        Assert.True(game.IsWin);
+        Game.Do("wait 0.6");
+        Assert.True(Game.Shown("GameOverPanel/GameWin"));
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public class SavedDataTests
     }
 
     [Fact]
-    public void CoinsNeverGoBelowZero()
+    public void CoinsAddToTheSavedTotalAndNeverGoBelowZero()
     {
         Game.Start();
         PlayerAccountDB.SetCurrentCoin(10);
@@ -53,6 +53,9 @@ public class SavedDataTests
         Assert.Equal(0, PlayerAccountDB.CurrentCoin);
         PlayerAccountDB.AddCurrentCoin(5);
         Assert.Equal(5, PlayerAccountDB.CurrentCoin);
+        PlayerPrefs.SetInt("CurrentCoin", 300);   // saved by an earlier launch, not read yet in this one
+        PlayerAccountDB.AddCurrentCoin(5);
+        Assert.Equal(305, PlayerAccountDB.CurrentCoin);
     }
 
     [Fact]

@@ -55,7 +55,7 @@ public class ChouJiangDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     {
         if (UI_StartPage.Instence != null && UI_StartPage.Instence.CanClickReturn == true)
         {
-            if (eventData.pointerCurrentRaycast.gameObject.name.Equals("Drag"))
+            if (eventData.pointerPressRaycast.gameObject.name.Equals("Drag"))
             {
                 MouseStartPst = Input.mousePosition;
             }

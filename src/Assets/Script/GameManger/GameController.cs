@@ -214,6 +214,7 @@ public class GameController : MonoBehaviour
 
     public void IsGameOverShow()
     {
+        HavePlayAd = false;
       
         if(IsWin)
         {

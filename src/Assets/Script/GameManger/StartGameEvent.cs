@@ -19,7 +19,7 @@ public class StartGameEvent : MonoBehaviour, IPointerDownHandler, IPointerUpHand
 
     public void OnPointerUp(PointerEventData eventData)
     {
-        if (eventData.pointerCurrentRaycast.gameObject.name == "StartImage")
+        if (eventData.pointerPressRaycast.gameObject.name == "StartImage")
         {
             UI_StartPage.Instence.SetStartImageSprite(2);
             UI_StartPage.Instence.StartGameText.text = "<color=#ffffffff>" + text + "</color>";

@@ -12,7 +12,7 @@ using UnityEngine.SceneManagement;
         public void SaveLookADTime()
         {
             DateTime now = DateTime.Now;
-            PlayerPrefs.SetString(SaveKey, now.ToString());
+            PlayerPrefs.SetString(SaveKey, now.ToString("o"));
         }
 
         public void SavaEmpty()
@@ -68,7 +68,7 @@ using UnityEngine.SceneManagement;
         public void SaveDayTime()
         {
             DateTime now = DateTime.Now;
-            PlayerPrefs.SetString(SaveKeyOneDay, now.ToString());
+            PlayerPrefs.SetString(SaveKeyOneDay, now.ToString("o"));
         }
         /// <summary>
         /// 1代表可以获得次机会

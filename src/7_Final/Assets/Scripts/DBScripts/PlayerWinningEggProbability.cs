@@ -32,7 +32,7 @@ public class PlayerWinningEggProbability
         int type = 0;
         int value = UnityEngine.Random.Range(0,100);
         int xiaoHuangJIGaiLv = AppConfig.XiaoHuangJiCaiDanGaiLv;
-        if(value <= xiaoHuangJIGaiLv)
+        if(value < xiaoHuangJIGaiLv)
         {
             type = 0;
         }

@@ -120,7 +120,7 @@ public class PlayerAccountDB
     }
     public static void AddCurrentCoin(int v)
     {
-        m_CurrentCoin += v;
+        m_CurrentCoin = CurrentCoin + v;
         if (m_CurrentCoin < 0)
         {
             m_CurrentCoin = 0;
@@ -427,7 +427,7 @@ public class PlayerAccountDB
     public static void SaveConmentDate()
     {
         DateTime dt = DateTime.Now;
-        PlayerPrefs.SetString("Today", dt.ToString());
+        PlayerPrefs.SetString("Today", dt.ToString("o"));
     }
 
     public static int GetCommentDate

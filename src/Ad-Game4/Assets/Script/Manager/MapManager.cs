@@ -31,7 +31,7 @@ public class MapManager
         int min = 12;
         int max = 20;
         int big = 3;
-        int itemp = UnityEngine.Random.Range(min, max);
+        int itemp = UnityEngine.Random.Range(min, max + 1);
         AddToNewList(lstPos, itemp, preMapList);
         if (itemp >= 17 && itemp <= 20)
         {
@@ -74,7 +74,7 @@ public class MapManager
 
         int big = 3;
 
-        int itemp = UnityEngine.Random.Range(min, max);
+        int itemp = UnityEngine.Random.Range(min, max + 1);
 
         AddToNewList(lstPos, itemp, preMapList);
         if (MapLeftArea_3().Contains(itemp))

@@ -159,13 +159,16 @@ public class UI_Controller : MonoBehaviour
             IndexLst[i] = RandomIndex_1(interval[i]);
         }
 
-        for (int i = 0; i < EggCount - 1; i++)
+        for (int n = 1; n < EggCount; n++)
         {
-            if (IndexLst[i] > IndexLst[i + 1])
+            for (int i = 0; i < EggCount - 1; i++)
             {
-                int k = IndexLst[i];
-                IndexLst[i] = IndexLst[i + 1];
-                IndexLst[i + 1] = k;
+                if (IndexLst[i] > IndexLst[i + 1])
+                {
+                    int k = IndexLst[i];
+                    IndexLst[i] = IndexLst[i + 1];
+                    IndexLst[i + 1] = k;
+                }
             }
         }
 
