@@ -21,7 +21,7 @@ public class ChouJiangDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     // Use this for initialization
     void Start()
     {
-        UnityEngine.Debug.Log(this.gameObject.name);
+        Debug.Log(this.gameObject.name);
         StartPst = EggBgDragToMove.transform.localPosition;
         GetScreenSize();
     }

@@ -110,7 +110,7 @@ public class UI_StartPage : MonoBehaviour {
         {
             Width = Screen.width;
             Height = Screen.height;
-            float index = (float)Math.Round((double) (Height/Width), 1);
+            float index = (float)Math.Round(Height / Width, 1);
             if (index == 2f)
             {
                 ReturnTran.localPosition = new Vector3(111, 0, 0);

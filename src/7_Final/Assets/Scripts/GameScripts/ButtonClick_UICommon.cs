@@ -13,7 +13,7 @@ public class ButtonClick_UICommon : MonoBehaviour
     private Button m_Btn;
     void Start()
     {
-        m_Btn = base.GetComponent<Button>();
+        m_Btn = GetComponent<Button>();
         if (m_Btn != null)
         {
             m_Btn.onClick.RemoveAllListeners();

@@ -58,7 +58,7 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
         RefreshState();
         UpdateCoinText();
     }
-    System.Text.StringBuilder s = new System.Text.StringBuilder();
+    StringBuilder s = new StringBuilder();
     int needCount = 100;
 
     public void OnDown_BtnBuy()
@@ -247,7 +247,7 @@ public class Panel_Shop_RoleWindow : MonoBehaviour, IBeginDragHandler, IDragHand
                 }
             }
 
-            s = new System.Text.StringBuilder();
+            s = new StringBuilder();
             s.Append(CurrentCenterIDLast);
             s.Append(CurrentCenterID);
             CurrentCenterIDLast = CurrentCenterID;

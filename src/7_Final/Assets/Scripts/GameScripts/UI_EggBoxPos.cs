@@ -11,7 +11,7 @@ public class UI_EggBoxPos : MonoBehaviour
     public Sprite m_BoxBgImg_2;
     void Awake()
     {
-        m_EggPosList = base.GetComponentsInChildren<UI_EggHatchingAnimationItem>();
+        m_EggPosList = GetComponentsInChildren<UI_EggHatchingAnimationItem>();
     }
 
     public void ShowBg_8()

@@ -82,13 +82,13 @@ public class UI_EggLotteryManage : MonoBehaviour
     {
         var timeValue = PlayerTimeCtrl.Instace.GetLookADCountdown();
         PlayerAccountDB.Set_LookADCurrentSeconds(timeValue);
-        base.CancelInvoke("ShowLookADTime_2");
-        base.InvokeRepeating("ShowLookADTime_2", 0, 1);
+        CancelInvoke("ShowLookADTime_2");
+        InvokeRepeating("ShowLookADTime_2", 0, 1);
     }
 
     private void ShowLookADTime()
     {
-        base.InvokeRepeating("ShowLookADTime_1", 0, 1);
+        InvokeRepeating("ShowLookADTime_1", 0, 1);
     }
 
     private void ShowLookADTime_1()
@@ -276,7 +276,7 @@ public class UI_EggLotteryManage : MonoBehaviour
         if (m_PlayableDirector != null)
         {
             m_PlayableDirector.Play();
-            base.InvokeRepeating("UpdateShowEgg", 1f, 0.2f);
+            InvokeRepeating("UpdateShowEgg", 1f, 0.2f);
         }
         ShowEggState_HideScore();
         PlayerAccountDB.AddLotteryCount(-1);
@@ -330,7 +330,7 @@ public class UI_EggLotteryManage : MonoBehaviour
                     m_CurrentNewEgg.sprite = GetShowEggSprite();
                 }
                 LotteryDone();
-                base.CancelInvoke("UpdateShowEgg");
+                CancelInvoke("UpdateShowEgg");
             }
         }
     }
