@@ -406,8 +406,7 @@ public class GameController : MonoBehaviour
         
         m_AttackRay = new Ray(ZhiZhenObj.transform.position, ZhiZhenObj.right*(-500));
         RaycastHit hitInfo;
-        int layerM = 0;
-        layerM = 1 << GetLayerID_Egg();
+        int layerM = 1 << GetLayerID_Egg();
         if (Physics.Raycast(m_AttackRay, out hitInfo, 5000, layerM)) {
             if (hitInfo.collider != null) {
                 IsClickCast = true;
@@ -492,7 +491,7 @@ public class GameController : MonoBehaviour
         //View
         Egglst[id].gameObject.SetActive(true);
 
-        GameEggRole m_GameEggRole = Egglst[id].GetComponent<GameEggRole>();
+        GameEggRole m_GameEggRole = Egglst[id];
         m_GameEggRole.GetComponent<Image>().sprite = SpriteLst[2];
         m_GameEggRole.m_Animator.Play("LoseCast");
 

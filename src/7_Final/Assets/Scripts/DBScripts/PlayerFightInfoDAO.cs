@@ -61,11 +61,8 @@ public  class PlayerFightInfoDAO
     /// </summary>
     public int SaveDieCount(int pCount)
     {
-         
-        int count= GetTotalCount();
-        count = pCount;
-        PlayerPrefs.SetInt(KeyDieCount, count);
-        return count;
+        PlayerPrefs.SetInt(KeyDieCount, pCount);
+        return pCount;
     }
     public int GetTotalCount()
     {
@@ -82,9 +79,7 @@ public  class PlayerFightInfoDAO
     /// </summary>
     public int Get_EnterGameState()
     {
-        int height = 0;
-        height = PlayerPrefs.GetInt(KeyFirstEnterGame, 0);
-        return height;
+        return PlayerPrefs.GetInt(KeyFirstEnterGame, 0);
     }
 
     public void Clear_FirstEnterGame()

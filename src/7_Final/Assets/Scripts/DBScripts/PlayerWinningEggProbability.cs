@@ -9,8 +9,7 @@ public class PlayerWinningEggProbability
 {
     public List<EggInfo> allItems = new List<EggInfo>();
     public static PlayerWinningEggProbability Instance = new PlayerWinningEggProbability();
-    readonly int info ;
-     
+
     public EggInfo GetEggRandom(List<EggInfo> lst)
     {
         allItems = lst;

@@ -171,16 +171,6 @@ public class HandleSystemCommonEvent : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.Alpha0 + 5))
         {
-            Dictionary<int, int> numNoves = new Dictionary<int, int>();
-            numNoves.Add(1, 0);
-            numNoves.Add(2, 0);
-            numNoves.Add(3, 0);
-            numNoves.Add(4, 0);
-            numNoves.Add(5, 0);
-            numNoves.Add(6, 0);
-            numNoves.Add(7, 0);
-            numNoves.Add(8, 0);
-            numNoves.Add(9, 0);
             List<EggInfo> lst = LoadGameConfigDB.Instance.GetEggPrefabList();
             EggInfo info = PlayerWinningEggProbability.Instance.GetTopEggRandomIndex2(lst);
             Debug.LogFormat("{0} ok.egg id:{1}", Time.time, info.ID);

@@ -99,10 +99,7 @@ public class UI_EggLotteryManage : MonoBehaviour
 
     private void SetCurrentLookADTime()
     {
-        var curTimeValue = 0;
-        var v = PlayerAccountDB.AddLookADCurrentSeconds();
-        curTimeValue = v;
-        m_CurrentLookADTime = curTimeValue;
+        m_CurrentLookADTime = PlayerAccountDB.AddLookADCurrentSeconds();
     }
 
     private void ShowLookADTime_2()
@@ -114,8 +111,7 @@ public class UI_EggLotteryManage : MonoBehaviour
         }
         else
         {
-            var v = PlayerAccountDB.AddLookADCurrentSeconds();
-            CurrentLookADTime = v;
+            CurrentLookADTime = PlayerAccountDB.AddLookADCurrentSeconds();
         }
 
         if (CurrentLookADTime < 0)
@@ -398,7 +394,7 @@ public class UI_EggLotteryManage : MonoBehaviour
         {  var item = GetItem();
            if (item != null)
            {
-               var pst = PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID + 1);
+               PlayerWinningEggDAO.Instance.Save_WinningEgg(item.ID + 1);
                spr = item.EggIcon;
            }
         }

@@ -50,10 +50,7 @@ public class UI_EggHatchingAnimationManagement : MonoBehaviour
     private UI_EggBoxPos GetBox()
     {
         UI_EggBoxPos rtnBox = null;
-        var currentAutoID = PlayerAccountDB.CurrentAutoID;
-        var initIndex = 2;
-        var box1 = currentAutoID % initIndex;
-        if (box1 == 0)
+        if (PlayerAccountDB.CurrentAutoID % 2 == 0)
         {
             rtnBox = m_EggBoxList[1];
         }

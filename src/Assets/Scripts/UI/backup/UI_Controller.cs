@@ -54,8 +54,6 @@ public class UI_Controller : MonoBehaviour
 
     public void ClickGoBtn()
     {
-        int index = 0;
-
         Debug.Log(PlayerAccountDB.GetDifficultyInfo().GetEggPosition(0, mLastPosList));
 
         if (!GameStart)
@@ -65,8 +63,6 @@ public class UI_Controller : MonoBehaviour
         else
         {
             GameStart = false;
-
-            float lastTime = Mathf.Abs(ZhiZhenObj.localEulerAngles.z - 180);
 
             Debug.Log("Win ****");
 
