@@ -141,18 +141,18 @@ public class HandleSystemCommonEvent : MonoBehaviour
             Debug.Log(NewWindingEggs);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha0 + 1))
+        if (Input.GetKeyDown(KeyCode.Alpha1))
         {
             On_StartGameClearData_Click();
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha0 + 2))
+        if (Input.GetKeyDown(KeyCode.Alpha2))
         {
             PlayerAccountDB.AddLotteryCount(1);
             Debug.LogFormat("LotteryCount:{0}", PlayerAccountDB.LotteryCount);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha0 + 3))
+        if (Input.GetKeyDown(KeyCode.Alpha3))
         {
             for (int i = 0; i < 100; i++)
             {
@@ -169,7 +169,7 @@ public class HandleSystemCommonEvent : MonoBehaviour
             Debug.LogFormat("Count={0} coloregg:{1}", m_LittleYellowChickenCount, m_ColorEggCount);
         }
 
-        if (Input.GetKeyDown(KeyCode.Alpha0 + 5))
+        if (Input.GetKeyDown(KeyCode.Alpha5))
         {
             List<EggInfo> lst = LoadGameConfigDB.Instance.GetEggPrefabList();
             EggInfo info = PlayerWinningEggProbability.Instance.GetTopEggRandomIndex2(lst);
