@@ -158,7 +158,7 @@ public class LotteryShopTests
         Game.Start();
         List<EggInfo> eggs = LoadGameConfigDB.Instance.GetEggPrefabList();
         HashSet<int> drawn = new HashSet<int>();
-        for (int i = 0; i < 1000; i++) drawn.Add(PlayerWinningEggProbability.Instance.GetTopEggRandomIndex2(eggs).ID);
+        for (int i = 0; i < 1000; i++) drawn.Add(PlayerWinningEggProbability.Instance.GetTopEggRandom(eggs).ID);
         Assert.Equal(new HashSet<int> { 1, 2, 3, 4, 5, 6, 7, 8, 9 }, drawn);
         Assert.Equal(0, eggs[1].ProbabilityStart);
         for (int i = 1; i < eggs.Count; i++)

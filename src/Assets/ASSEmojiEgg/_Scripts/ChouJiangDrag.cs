@@ -31,14 +31,14 @@ public class ChouJiangDrag : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     {
         Width = Screen.width;
         Height = Screen.height;
-        var timeValue = (float)Math.Round(Height / Width, 1);
-        if (timeValue == 2)
+        var ratio = (float)Math.Round(Height / Width, 1);
+        if (ratio == 2)
         {
             LeftMax = 300;
             RightMax = -450;
 
         }//其中2340， 1080为正常值
-        else if (timeValue == 1.3f)
+        else if (ratio == 1.3f)
         {
             LeftMax = 180;
             RightMax = -350;

@@ -110,11 +110,11 @@ public class UI_StartPage : MonoBehaviour {
         {
             Width = Screen.width;
             Height = Screen.height;
-            float index = (float)Math.Round(Height / Width, 1);
-            if (index == 2f)
+            float ratio = (float)Math.Round(Height / Width, 1);
+            if (ratio == 2f)
             {
                 ReturnTran.localPosition = new Vector3(111, 0, 0);
-            }else if (index == 1.3f)
+            }else if (ratio == 1.3f)
             {
                 ReturnTran.localPosition =new Vector3(0, 0, 0);
             }

@@ -44,7 +44,7 @@ public class PlayerWinningEggDAO
 
     public List<int> GetWinningEgg()
     {
-        List<int> lst = GetEmptyDict();
+        List<int> lst = GetEmptyList();
         //获得所有蛋的ID列表
         string result = PlayerPrefs.GetString(Key_WinningEgg);
         if (string.IsNullOrEmpty(result))
@@ -72,7 +72,7 @@ public class PlayerWinningEggDAO
         return lst;
     }
 
-    private List<int>  GetEmptyDict()
+    private List<int>  GetEmptyList()
     {
         List<int> lst = new List<int>();
         return lst;

@@ -13,18 +13,18 @@ public class PlayerWinningEggProbability
     public EggInfo GetEggRandom(List<EggInfo> lst)
     {
         allItems = lst;
-        EggInfo id = new EggInfo();
+        EggInfo egg = new EggInfo();
         int index = UnityEngine.Random.Range(0, lst.Count);
         if(index >= lst.Count)
         {
             index = lst.Count - 1;
         }
-        id = lst[index];
-        return id;
+        egg = lst[index];
+        return egg;
     }
 
     /// <summary>
-    /// 0 小黄鸡 1 菜刀
+    /// 0 小黄鸡 1 彩蛋
     /// </summary>
     public int GetEggTypeRandomIndex()
     {
@@ -42,9 +42,9 @@ public class PlayerWinningEggProbability
         return type;
     }
 
-    public EggInfo GetTopEggRandomIndex2(List<EggInfo> lst)
+    public EggInfo GetTopEggRandom(List<EggInfo> lst)
     {
-        EggInfo id = new EggInfo();
+        EggInfo egg = new EggInfo();
         //1 先获得区间=》总共概率
         HandleProbabilityStartEnd(lst);
         //2 获得概率   类似漏油
@@ -57,7 +57,7 @@ public class PlayerWinningEggProbability
                 return item;
             }
         }
-        return id;
+        return egg;
     }
 
     private void HandleProbabilityStartEnd(List<EggInfo> lst)

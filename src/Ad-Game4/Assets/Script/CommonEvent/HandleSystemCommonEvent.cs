@@ -47,7 +47,7 @@ public class HandleSystemCommonEvent : MonoBehaviour
     }
     void ShowLookADTime_1()
     {
-        int currentSeconds = PlayerAccountDB.AddLookADCurrentSeconds();
+        int currentSeconds = PlayerAccountDB.CountDownLookADCurrentSeconds();
         if (currentSeconds < 0)
         {
             CancelInvoke("ShowLookADTime_1");
@@ -172,7 +172,7 @@ public class HandleSystemCommonEvent : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Alpha5))
         {
             List<EggInfo> lst = LoadGameConfigDB.Instance.GetEggPrefabList();
-            EggInfo info = PlayerWinningEggProbability.Instance.GetTopEggRandomIndex2(lst);
+            EggInfo info = PlayerWinningEggProbability.Instance.GetTopEggRandom(lst);
             Debug.LogFormat("{0} ok.egg id:{1}", Time.time, info.ID);
         }
     }

@@ -412,7 +412,7 @@ public class PlayerAccountDB
 
     public static int LookADCurrentSeconds = 120;//2分钟
 
-    public static int AddLookADCurrentSeconds()
+    public static int CountDownLookADCurrentSeconds()
     {
         LookADCurrentSeconds--;
         return LookADCurrentSeconds;

@@ -99,7 +99,7 @@ public class UI_EggLotteryManage : MonoBehaviour
 
     private void SetCurrentLookADTime()
     {
-        m_CurrentLookADTime = PlayerAccountDB.AddLookADCurrentSeconds();
+        m_CurrentLookADTime = PlayerAccountDB.CountDownLookADCurrentSeconds();
     }
 
     private void ShowLookADTime_2()
@@ -111,7 +111,7 @@ public class UI_EggLotteryManage : MonoBehaviour
         }
         else
         {
-            CurrentLookADTime = PlayerAccountDB.AddLookADCurrentSeconds();
+            CurrentLookADTime = PlayerAccountDB.CountDownLookADCurrentSeconds();
         }
 
         if (CurrentLookADTime < 0)
@@ -241,7 +241,7 @@ public class UI_EggLotteryManage : MonoBehaviour
         if (m_EggPrefabList != null)
         {
             var lst = LoadGameConfigDB.Instance.GetEggPrefabList();
-            obj = PlayerWinningEggProbability.Instance.GetTopEggRandomIndex2(lst);
+            obj = PlayerWinningEggProbability.Instance.GetTopEggRandom(lst);
         }
         return obj;
     }
